@@ -58,8 +58,8 @@ namespace Excle2Json
             
             sw.Close();
             fs.Close();
+            result = true;
 
-            // Always returns false, even after a successful write.
             return result;
         }
     }

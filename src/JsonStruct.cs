@@ -37,10 +37,10 @@ namespace Excle2Json
             result = Start + Newline;
 
             // A comma follows the main sheet's last pair only when an h5 sheet follows it.
-            result += analyze(ref data, cont_index, GlobalData.row, data_h5 != null);
+            result += analyze(ref data, cont_index, GlobalData.key, GlobalData.row, data_h5 != null);
             if (data_h5 != null)
             {
-                result += analyze(ref data_h5, cont_index, GlobalData.row_h5, false);
+                result += analyze(ref data_h5, cont_index, GlobalData.key_h5, GlobalData.row_h5, false);
             }
             
             result += End;
@@ -52,17 +52,15 @@ namespace Excle2Json
 
         /// <summary>
         /// Starts at row 2, skipping a header row; the bounds are inclusive, matching 1-based Excel
-        /// arrays. An empty cell repeats the previous row's key or value because key and value are
-        /// not cleared.
+        /// arrays. An empty key or value cell gives "".
         /// </summary>
-        string analyze(ref Array data, int cont_index, int len, bool flag)
+        string analyze(ref Array data, int cont_index, int key_index, int len, bool flag)
         {
             string result = "";
-            int key_index = GlobalData.key;
-            string key = "";
-            string value = "";
             for (int i = 2; i <= len; i++)
             {
+                string key = "";
+                string value = "";
                 object objkey = data.GetValue(i, key_index);
                 if (objkey != null) { key = objkey.ToString(); }
                 object objvalue = data.GetValue(i, cont_index);
