@@ -79,9 +79,9 @@ namespace Excle2Json
         }
 
         /// <summary>
-        /// Drops line breaks and puts a backslash before every quote. Each recursive call resumes
-        /// two characters later, past the inserted backslash and its quote, so no quote is escaped
-        /// twice. Example: a"b becomes a\"b.
+        /// Drops line breaks, doubles every backslash once (at index 0) and puts a backslash before
+        /// every quote. Each recursive call resumes two characters later, past the inserted backslash
+        /// and its quote, so no quote is escaped twice. Example: a"b\ becomes a\"b\\.
         /// </summary>
         string check(string str, int index = 0)
         {
@@ -89,6 +89,7 @@ namespace Excle2Json
 
             str = str.Replace("\n", "");
             str = str.Replace("\r", "");
+            if (index == 0) { str = str.Replace(Sprit, Sprit + Sprit); }
 
             int find = str.IndexOf(cQuotes,index);
             if (str.Length > 0 && find >= 0)

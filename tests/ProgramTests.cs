@@ -52,7 +52,7 @@ namespace Excle2Json.Tests
             Assert.Contains("en.json", output);
             Assert.Contains("zh.json", output);
             JsonElement en = json("en.json");
-            Assert.Equal("Say \"hi\"", en.GetProperty("hello").GetString());
+            Assert.Equal("Say \"hi\"\\", en.GetProperty("hello").GetString());
             Assert.Equal("Start", en.GetProperty("start").GetString());
             JsonElement zh = json("zh.json");
             Assert.Equal("你好", zh.GetProperty("hello").GetString());
