@@ -7,7 +7,7 @@ namespace Excle2Json
 
 
         public static char cQuotes = '\"';
-        public static char cSprit = '\\';
+        public static char cBackslash = '\\';
 
         public static string Quotes = "\"";
 
@@ -18,8 +18,8 @@ namespace Excle2Json
         public static string Colon = ":";
         public static string Comma = ",";
         public static string Tab = "\t";
-        public static string Sprit = "\\";
-        public static string SpritAndQuotes = "\\\"";
+        public static string Backslash = "\\";
+        public static string BackslashAndQuotes = "\\\"";
 
 
         private string result = "";
@@ -89,12 +89,12 @@ namespace Excle2Json
 
             str = str.Replace("\n", "");
             str = str.Replace("\r", "");
-            if (index == 0) { str = str.Replace(Sprit, Sprit + Sprit); }
+            if (index == 0) { str = str.Replace(Backslash, Backslash + Backslash); }
 
             int find = str.IndexOf(cQuotes,index);
             if (str.Length > 0 && find >= 0)
             {
-                str = str.Insert(find, Sprit);
+                str = str.Insert(find, Backslash);
                 str = check(str, find + 2);
             }
              
