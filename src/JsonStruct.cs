@@ -54,7 +54,7 @@ namespace Excle2Json
         /// Starts at row 2, skipping a header row; the bounds are inclusive, matching 1-based Excel
         /// arrays. An empty key or value cell gives "".
         /// </summary>
-        string analyze(ref Array data, int cont_index, int key_index, int len, bool flag)
+        string analyze(ref Array data, int cont_index, int key_index, int len, bool hasMore)
         {
             string result = "";
             for (int i = 2; i <= len; i++)
@@ -66,7 +66,7 @@ namespace Excle2Json
                 object objvalue = data.GetValue(i, cont_index);
                 if (objvalue != null) { value = objvalue.ToString(); }
                 
-                if (i == len && !flag)
+                if (i == len && !hasMore)
                 {
                     result += Tab + Quotes + check(key) + Quotes + Colon + Quotes + check(value) + Quotes + Newline;
                 }
