@@ -29,7 +29,7 @@ namespace Excle2Json
             while ((line = sr.ReadLine()) != null)
             {
                 data.Add(line);
-                Console.WriteLine(line.ToString());
+                Console.WriteLine(line);
             }
             sr.Close();
             result = true;
